@@ -58,7 +58,7 @@ namespace CadresControlSystem
             // Общие параметры колонок
             column.HeaderText = info.Text;
             column.AutoSizeMode = info.sizeMode;
-            column.Width = info.width;
+            column.Width = Math.Max(info.width, column.MinimumWidth);
             column.DefaultCellStyle.Alignment = info.TextAlignment;
             column.ReadOnly = info.readOnly;
 
@@ -69,7 +69,7 @@ namespace CadresControlSystem
         /// <summary>
         /// Добавить строку в таблицу
         /// </summary>
-        public DataGridViewRow AddRow(string[] values)
+        public DataGridViewRow AddRow(params string[] values)
         {
             dataGrid.ClearSelection();
 

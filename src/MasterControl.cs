@@ -72,7 +72,7 @@ namespace CadresControlSystem
             SendMessage(_tb.Handle, EM_SETCUEBANNER, 0, _watermarkText);
         }
 
-        protected static void TraceErrLog(Exception ex)
+        protected internal static void TraceErrLog(Exception ex)
         {
             StackTrace trace = new StackTrace(ex, true);
 

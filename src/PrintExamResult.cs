@@ -103,14 +103,14 @@ namespace CadresControlSystem
             // IDENTITY_H with embedding is what lets the Cyrillic text show; a standard Type1 font
             // would not cover it. The path assumes Arial is installed in the Windows fonts folder.
             BaseFont bf = BaseFont.CreateFont(Environment.GetEnvironmentVariable("windir") + "\\fonts\\arial.ttf", BaseFont.IDENTITY_H, true);
-            Font f0 = new Font(bf, 10, Font.NORMAL);
-            Font f0_bold = new Font(bf, 10, Font.BOLD);
-            Font f1 = new Font(bf, 11, Font.NORMAL);
-            Font f2 = new Font(bf, 12, Font.NORMAL);
-            Font f3 = new Font(bf, 13, Font.NORMAL);
-            Font f4 = new Font(bf, 14, Font.NORMAL);
-            Font f5 = new Font(bf, 15, Font.NORMAL);
-            Font f6 = new Font(bf, 16, Font.NORMAL);
+            Font f0 = new Font(bf, 10, iTextSharp.text.Font.NORMAL);
+            Font f0_bold = new Font(bf, 10, iTextSharp.text.Font.BOLD);
+            Font f1 = new Font(bf, 11, iTextSharp.text.Font.NORMAL);
+            Font f2 = new Font(bf, 12, iTextSharp.text.Font.NORMAL);
+            Font f3 = new Font(bf, 13, iTextSharp.text.Font.NORMAL);
+            Font f4 = new Font(bf, 14, iTextSharp.text.Font.NORMAL);
+            Font f5 = new Font(bf, 15, iTextSharp.text.Font.NORMAL);
+            Font f6 = new Font(bf, 16, iTextSharp.text.Font.NORMAL);
             pdfDoc.Open();
 
             // Privileged users (admin or moderator) get the full attestation sheet. Everyone else
@@ -1417,7 +1417,7 @@ namespace CadresControlSystem
                 Paragraph chairman_exam = new Paragraph("Аттестуемый", f0);
                 chairman_exam.Alignment = Element.ALIGN_LEFT;
                 chairman_exam.SpacingAfter = 10;
-                chairman_exam.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.BLACK, 2, -2))));
+                chairman_exam.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.Black, 2, -2))));
                 pdfDoc.Add(chairman_exam);
 
                 // Three cells of lines, then three caption cells, make two rows: date, signature
@@ -1426,7 +1426,7 @@ namespace CadresControlSystem
 
                 for (int i = 0; i < 3; i++)
                 {
-                    PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.BLACK, 1, -3))));
+                    PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.Black, 1, -3))));
                     _fill.HorizontalAlignment = Element.ALIGN_CENTER;
                     _fill.Border = 0;
                     font_fill.AddCell(_fill);
@@ -1458,7 +1458,7 @@ namespace CadresControlSystem
 
                     for (int i = 0; i < 3; i++)
                     {
-                        PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.BLACK, 1, -3))));
+                        PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.Black, 1, -3))));
                         _fill.HorizontalAlignment = Element.ALIGN_CENTER;
                         _fill.Border = 0;
                         s4_fill_leader.AddCell(_fill);
@@ -1495,20 +1495,20 @@ namespace CadresControlSystem
                     Paragraph s4_text_okdep = new Paragraph(after_acq_text, f0);
                     s4_text_okdep.Alignment = Element.ALIGN_LEFT;
                     s4_text_okdep.SpacingAfter = 10;
-                    s4_text_okdep.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.BLACK, 2, -2))));
+                    s4_text_okdep.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.Black, 2, -2))));
                     pdfDoc.Add(s4_text_okdep);
 
                     Paragraph s4_okdep_workfunc = new Paragraph("Должность ", f0);
                     s4_okdep_workfunc.Alignment = Element.ALIGN_LEFT;
                     s4_okdep_workfunc.SpacingAfter = 10;
-                    s4_okdep_workfunc.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.BLACK, 2, -2))));
+                    s4_okdep_workfunc.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.Black, 2, -2))));
                     pdfDoc.Add(s4_okdep_workfunc);
 
                     PdfPTable s4_okdep_fill = new PdfPTable(3) { WidthPercentage = 100, DefaultCell = { MinimumHeight = 5f }, SpacingAfter = 15 };
 
                     for (int i = 0; i < 3; i++)
                     {
-                        PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.BLACK, 1, -3))));
+                        PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.Black, 1, -3))));
                         _fill.HorizontalAlignment = Element.ALIGN_CENTER;
                         _fill.Border = 0;
                         s4_okdep_fill.AddCell(_fill);
@@ -1543,14 +1543,14 @@ namespace CadresControlSystem
                         Paragraph s4_person_1 = new Paragraph((i + 1) + ". Должность ", f0);
                         s4_person_1.Alignment = Element.ALIGN_LEFT;
                         s4_person_1.SpacingAfter = 10;
-                        s4_person_1.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.BLACK, 2, -2))));
+                        s4_person_1.Add(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 98f, BaseColor.Black, 2, -2))));
                         pdfDoc.Add(s4_person_1);
 
                         PdfPTable s4_fill_1 = new PdfPTable(3) { WidthPercentage = 100, DefaultCell = { MinimumHeight = 5f }, SpacingAfter = 15 };
 
                         for (int row = 0; row < 3; row++)
                         {
-                            PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.BLACK, 1, -3))));
+                            PdfPCell _fill = new PdfPCell(new Phrase(new Chunk(new iTextSharp.text.pdf.draw.LineSeparator(0f, 70f, BaseColor.Black, 1, -3))));
                             _fill.HorizontalAlignment = Element.ALIGN_CENTER;
                             _fill.Border = 0;
                             s4_fill_1.AddCell(_fill);
@@ -1862,7 +1862,7 @@ namespace CadresControlSystem
             /// <summary>
             /// Шрифт колонтитула - Arial 9
             /// </summary>
-            private Font font = new Font(_bf, 9, Font.NORMAL);
+            private Font font = new Font(_bf, 9, iTextSharp.text.Font.NORMAL);
 
             /// <summary>
             /// Вывод колонтитула внизу страницы

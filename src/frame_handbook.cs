@@ -201,7 +201,7 @@ namespace CadresControlSystem
                 for (int i = 0; i < JSON.Count; i++)
                 {
                     JObject rowTable = JObject.Parse(JSON[i.ToString()].ToString());
-                    DataGridCustomRow row = dataGridCustom_Content.AddRow(new string[] { rowTable["name"].ToString() });
+                    DataGridViewRow row = dataGridCustom_Content.AddRow(new string[] { rowTable["name"].ToString() });
                     // The entry id is stored as a string in the row's Tag. Delete parses it back
                     // with int.Parse.
                     row.Tag = rowTable["id"].ToString();
