@@ -316,7 +316,7 @@ namespace CadresControlSystem
                 {
                     // The first cell holds the full name built from the surname, first name and
                     // third name parts, so the prompt names the user being deleted.
-                    if (MessageBox.Show("Вы действительно хотите удалить пользователя '" + dataGridCustom.GetSelectedSingleRow().Cells[0].Value.ToString() + "'?", "Подтверждение удаления", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                    if (MessageBox.Show("Вы действительно хотите удалить пользователя '" + dataGridCustom.GetSelectedSingleRow().Cells[1].Value.ToString() + "'?", "Подтверждение удаления", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         dynamic fullJSON = new JObject();
                         fullJSON.Type = 4;

@@ -107,7 +107,7 @@ namespace CadresControlSystem.Tests
 
         IEnumerable<Control> Everything()
         {
-            return Application.OpenForms.Cast<Form>().ToList().SelectMany(f => new Control[] { f }.Concat(All(f)));
+            return Application.OpenForms.Cast<Form>().Reverse().ToList().SelectMany(f => new Control[] { f }.Concat(All(f)));
         }
 
         public T Find<T>(string name) where T : Control
@@ -177,8 +177,11 @@ namespace CadresControlSystem.Tests
         public void Dispose()
         {
             boxes.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+            {
                 f.Close();
+                f.Dispose();
+            }
             Settle(100);
             Server.Stop();
         }
