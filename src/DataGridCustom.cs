@@ -148,7 +148,8 @@ namespace CadresControlSystem
 
         private void dataGrid_SelectionChanged(object sender, EventArgs e)
         {
-            if (SelectedRowHandle == null)
+            // Mono also raises SelectionChanged while a page is taken off the form; no row is picked then.
+            if (SelectedRowHandle == null || ParentForm == null)
                 return;
 
             if (dataGrid.RowCount > 0 && dataGrid.SelectedRows.Count > 0 && dataGrid.SelectedRows[0] != null)

@@ -138,6 +138,12 @@ namespace CadresControlSystem.Tests
             button.PerformClick();
         }
 
+        /// <summary>Clicks a tool strip button of the newest window that has it.</summary>
+        public void Tool(string name)
+        {
+            Everything().OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name).PerformClick();
+        }
+
         public void Type(string name, string text)
         {
             Find<TextBox>(name).Text = text;

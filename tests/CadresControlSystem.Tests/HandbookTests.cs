@@ -33,6 +33,18 @@ namespace CadresControlSystem.Tests
         }
 
         [Fact]
+        public void NextPage_AfterPickingHandbook_OpensWithoutError()
+        {
+            App.Run(app =>
+            {
+                Cities(app);
+                app.Page("База вопросов", "dataGrid_QuestionCategoryes", 0);
+                app.Settle();
+                Assert.Empty(app.Messages);
+            });
+        }
+
+        [Fact]
         public void EmptyName_IsRefusedWithWarning()
         {
             App.Run(app =>
