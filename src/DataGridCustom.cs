@@ -86,6 +86,9 @@ namespace CadresControlSystem
                 else
                     dataGrid.Rows[rowIndex].Cells[i].Value = rowIndex + 1;
             }
+            // The grid selects a new first row by itself, before its Tag is set; a row counts as
+            // picked only when the user picks it.
+            dataGrid.ClearSelection();
 
             return dataGrid.Rows[rowIndex];
         }
