@@ -142,7 +142,7 @@ namespace CadresControlSystem.Tests
                 app.Click("Удалить пользователя");
                 app.Pump(() => grid.dataGrid.Rows.Count == 1);
                 Assert.Equal(new[] { "Иванов Иван Иванович" }, App.Column(grid, 1));
-                Assert.Contains(app.Messages, m => m.Contains("Вы действительно хотите удалить пользователя"));
+                Assert.Contains(app.Messages, m => m.Contains("Вы действительно хотите удалить пользователя 'Петров Петр Петрович'?"));
             });
         }
     }
