@@ -23,18 +23,6 @@ namespace CadresControlSystem
             InitializeComponent();
         }
 
-        public override void BeginPlay(object sender, EventArgs e)
-        {
-            base.BeginPlay(sender, e);
-            ParentForm.Enabled = false;
-        }
-
-        public override void EndPlay(object sender, FormClosingEventArgs e)
-        {
-            base.EndPlay(sender, e);
-            ParentForm.Enabled = true;
-        }
-
         private void button_Save_Click(object sender, EventArgs e)
         {
             if (textBox_Text.Text.Trim().Length == 0)

@@ -13,7 +13,7 @@ namespace CadresControlSystem.Tests
         /// "secret"), a category of three questions (the second with two right answers) and the
         /// test "Экзамен" over it.
         /// </summary>
-        public static void Seed(App app, string timer = "00:00:00", bool random = false, int limit = 3, int docType = 0)
+        internal static void Seed(App app, string timer = "00:00:00", bool random = false, int limit = 3, int docType = 0)
         {
             app.SignIn("admin", "admin");
             void Send(string json) { app.Main.SendJSON(JObject.Parse(json)); }
@@ -34,7 +34,7 @@ namespace CadresControlSystem.Tests
         }
 
         /// <summary>Creates an exam of "Экзамен" through CreateExamination, for the users named, or for guests.</summary>
-        public static void CreateExam(App app, DataGridCustom grid, int repetitions, params string[] users)
+        internal static void CreateExam(App app, DataGridCustom grid, int repetitions, params string[] users)
         {
             int before = grid.dataGrid.Rows.Count;
             app.Click("Создать экзамен");
@@ -54,7 +54,7 @@ namespace CadresControlSystem.Tests
             app.Pump(() => grid.dataGrid.Rows.Count == before + 1);
         }
 
-        public static void SignInAgain(App app, string login, string password)
+        internal static void SignInAgain(App app, string login, string password)
         {
             app.Click("Выход");
             app.Pump(() => app.Main.GetRootControl() is frame_Authorization);

@@ -11,7 +11,7 @@ namespace CadresControlSystem.Tests
         static DataGridCustom Questions(App app) { return app.Find<DataGridCustom>("dataGrid_QuestionsTable"); }
 
         /// <summary>Opens "База вопросов" as the administrator and creates the category.</summary>
-        public static void CreateCategory(App app, string name)
+        internal static void CreateCategory(App app, string name)
         {
             if (Categories(app) == null)
             {
@@ -42,7 +42,7 @@ namespace CadresControlSystem.Tests
             return form;
         }
 
-        public static void CreateQuestion(App app, string category, string text, params (string, bool)[] answers)
+        internal static void CreateQuestion(App app, string category, string text, params (string, bool)[] answers)
         {
             App.Select(Categories(app), 1, category);
             app.Settle(200);
