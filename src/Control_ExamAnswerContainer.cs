@@ -94,7 +94,7 @@ namespace CadresControlSystem
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.Controls.Add(this.radioButton_Answer);
             this.Controls.Add(this.checkBox_Answer);
-            this.Dock = System.Windows.Forms.DockStyle.Top;
+            this.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.Name = "Control_ExamAnswerContainer";
             this.Padding = new System.Windows.Forms.Padding(5, 0, 0, 0);
             this.Size = new System.Drawing.Size(600, 36);

@@ -61,7 +61,7 @@ namespace CadresControlSystem
         {
             ExamCategoryObject category = new ExamCategoryObject();
             category.QuestionCategories = QuestionCategories;
-            category.Dock = DockStyle.Top;
+            category.Dock = DockStyle.Bottom;
             panel_Categories.Controls.Add(category);
             return category;
         }

@@ -215,9 +215,8 @@ namespace CadresControlSystem
             {
                 if (dataGridCustom.GetSelectedSingleRow() != null)
                 {
-                    // The prompt names the value in cell 2, which is the date column, not the test
-                    // name.
-                    if (MessageBox.Show("Вы действительно хотите удалить результаты теста '" + dataGridCustom.GetSelectedSingleRow().Cells[2].Value.ToString() + "'?", "Подтверждение удаления", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                    // Cell 0 is the row number; cell 1 holds the test name.
+                    if (MessageBox.Show("Вы действительно хотите удалить результаты теста '" + dataGridCustom.GetSelectedSingleRow().Cells[1].Value.ToString() + "'?", "Подтверждение удаления", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         dynamic ExamRes = new JObject();
                         ExamRes.Type = 15;

@@ -286,6 +286,8 @@ namespace CadresControlSystem
 							{
 								case (int) EQFilter.ByGroupId:
 								{
+									// A category's questions replace the list, however many replies come for one pick.
+									dataGrid_QuestionsTable.ClearRows();
 									JObject questions = JObject.Parse(JSON["Questions"].ToString());
 									for (int i = 0; i < questions.Count; i++)
 									{

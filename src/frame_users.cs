@@ -314,8 +314,8 @@ namespace CadresControlSystem
                 // если выделен
                 if (dataGridCustom.GetSelectedSingleRow() != null)
                 {
-                    // The first cell holds the full name built from the surname, first name and
-                    // third name parts, so the prompt names the user being deleted.
+                    // Cell 0 is the row number; cell 1 holds the full name built from the surname,
+                    // first name and third name parts, so the prompt names the user being deleted.
                     if (MessageBox.Show("Вы действительно хотите удалить пользователя '" + dataGridCustom.GetSelectedSingleRow().Cells[1].Value.ToString() + "'?", "Подтверждение удаления", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         dynamic fullJSON = new JObject();

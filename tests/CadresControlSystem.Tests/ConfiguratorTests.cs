@@ -82,6 +82,9 @@ namespace CadresControlSystem.Tests
                 Assert.Equal(90, (int)app.Find<DateTimePicker>("dtp_TimeOnQuestion").Value.TimeOfDay.TotalSeconds);
                 JObject[] sections = app.Find<Panel>("panel_Content").Controls.OfType<ExamParagraphObject>().Select(p => p.GetAsJson()).ToArray();
                 Assert.Equal(new[] { "Раздел 1", "Раздел 2" }, sections.Select(s => s["name"].ToString()));
+                // a section's categories show top-down in the order they were added
+                Control rows = app.Find<Panel>("panel_Content").Controls.OfType<ExamParagraphObject>().First().Controls.Find("panel_Categories", true)[0];
+                Assert.Equal(new[] { "Охрана труда", "Пожарная безопасность" }, rows.Controls.OfType<ExamCategoryObject>().OrderBy(c => c.Top).Select(c => c.Controls.Find("combobox_Category", true)[0].Text));
                 Assert.Equal("[{\"id\":1,\"isRand\":true,\"limit\":2},{\"id\":2,\"isRand\":false,\"limit\":2}]",
                     new JArray(sections[0]["categories"].Values()).ToString(Newtonsoft.Json.Formatting.None));
                 // a random count is bounded by the category's two questions

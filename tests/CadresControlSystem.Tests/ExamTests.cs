@@ -77,8 +77,9 @@ namespace CadresControlSystem.Tests
                 if (app.Messages.Count > messages) break;
                 last = number.Text;
                 string question = app.Find<RichTextBox>("TextBox_QuestionText").Text;
-                if (shown != null) shown.Add(last + " " + question);
-                foreach (Control_ExamAnswerContainer answer in app.Find<Panel>("panel_answers").Controls.OfType<Control_ExamAnswerContainer>())
+                Control_ExamAnswerContainer[] shownAnswers = app.Find<Panel>("panel_answers").Controls.OfType<Control_ExamAnswerContainer>().OrderBy(a => a.Top).ToArray();
+                if (shown != null) shown.Add(last + " " + question + ": " + string.Join(", ", shownAnswers.Select(a => a.Controls.OfType<ButtonBase>().Single(b => b.Visible).Text)));
+                foreach (Control_ExamAnswerContainer answer in shownAnswers)
                 {
                     ButtonBase box = answer.Controls.OfType<ButtonBase>().Single(b => b.Visible);
                     if (answers[question].Contains(box.Text))
@@ -159,7 +160,8 @@ namespace CadresControlSystem.Tests
                 App.Select(grid, 2, "Петров Петр Петрович");
                 List<string> shown = new List<string>();
                 string result = TakeExam(app, AllRight, shown);
-                Assert.Equal(new[] { "Вопрос 1 из 3 Сколько будет 2+2?", "Вопрос 2 из 3 Цвета флага?", "Вопрос 3 из 3 Столица России?" }, shown);
+                // answers show top-down in the order the server sent them
+                Assert.Equal(new[] { "Вопрос 1 из 3 Сколько будет 2+2?: Четыре, Пять", "Вопрос 2 из 3 Цвета флага?: Белый, Синий, Зеленый", "Вопрос 3 из 3 Столица России?: Москва, Казань" }, shown);
                 Assert.Contains("Правильных ответов: 3 из 3", result);
                 app.Pump(() => grid.dataGrid.Rows.Count == 0);
             });

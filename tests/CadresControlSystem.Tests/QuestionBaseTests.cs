@@ -62,8 +62,12 @@ namespace CadresControlSystem.Tests
                 CreateQuestion(app, "Охрана труда", "Кто проводит инструктаж?", ("Руководитель", true), ("Любой", false));
                 App.Select(Categories(app), 1, "Пожарная безопасность");
                 app.Pump(() => Questions(app).dataGrid.Rows.Count == 0);
+                // two picks send two requests: the list still shows each question once
                 App.Select(Categories(app), 1, "Охрана труда");
-                app.Pump(() => Questions(app).dataGrid.Rows.Count == 1);
+                App.Select(Categories(app), 1, "Охрана труда");
+                app.Pump(() => Questions(app).dataGrid.Rows.Count > 0);
+                app.Settle();
+                Assert.Equal(new[] { "Кто проводит инструктаж?" }, App.Column(Questions(app), 1));
 
                 app.Click("Редактировать категорию");
                 app.WaitForm<QuestionCategoryCreateOrEdit>();

@@ -133,6 +133,7 @@ namespace CadresControlSystem.Tests
                 app.Click("Удалить");
                 app.Pump(() => grid.dataGrid.Rows.Count == 1);
                 Assert.Equal(new[] { "Петров Петр Петрович" }, App.Column(grid, 2));
+                Assert.Contains(app.Messages, m => m.Contains("удалить результаты теста 'Экзамен'"));
             });
         }
     }
