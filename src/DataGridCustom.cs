@@ -79,7 +79,7 @@ namespace CadresControlSystem
             {
                 if (i > 0)
                 {
-                    if (values.Length > 0 && dataGrid.Rows[rowIndex].Cells.Count > 1)
+                    if (values.Length >= i && dataGrid.Rows[rowIndex].Cells.Count > 1)
                         dataGrid.Rows[rowIndex].Cells[i].Value = values[i - 1];
                 }
 

@@ -201,7 +201,7 @@ namespace CadresControlSystem
 
 		private void button_decreasecount_Click(object sender, EventArgs e)
 		{
-			int num = int.Parse(this.textBox_QuestionsCount.Text);
+			int.TryParse(this.textBox_QuestionsCount.Text, out int num);
 			if (num > 1)
 			{
 				num--;
@@ -211,7 +211,7 @@ namespace CadresControlSystem
 
 		private void button_addcount_Click(object sender, EventArgs e)
 		{
-			int num = int.Parse(this.textBox_QuestionsCount.Text);
+			int.TryParse(this.textBox_QuestionsCount.Text, out int num);
 			if (num < int.Parse(JObject.Parse(this.QuestionCategories[this.combobox_Category.SelectedIndex.ToString()].ToString())["questions_count"].ToString()))
 			{
 				num++;
@@ -224,7 +224,7 @@ namespace CadresControlSystem
 			// The row is removed only after the user confirms.
 			if (MessageBox.Show("Вы действительно хотите удалить категорию?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 			{
-				this.Parent.Controls.Remove(this);
+				this.Dispose();
 			}
 		}
 

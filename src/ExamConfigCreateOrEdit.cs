@@ -188,7 +188,8 @@ namespace CadresControlSystem
             // Confirmation is asked only when there is something to remove.
             if (panel_Content.Controls.Count > 0)
                 if (MessageBox.Show("Вы действительно хотите очистить содержимое конфигурации?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
-                    panel_Content.Controls.Clear();
+                    while (panel_Content.Controls.Count > 0)
+                        panel_Content.Controls[0].Dispose();
         }
 
         private void cb_UsedTimer_CheckedChanged(object sender, EventArgs e)

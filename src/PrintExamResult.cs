@@ -297,7 +297,7 @@ namespace CadresControlSystem
                             // was selected. Example: 2 correct and 1 selected give 7 rows; 2
                             // correct and 0 selected give 2 + 4 + 1 = 7.
                             rw.Rowspan = _correct.Count + _seluser.Count != 0 ? (_correct.Count + _seluser.Count + 4 + (_seluser.Count != 0 ? 0 : 1)) : 1;
-                            rw.VerticalAlignment = Element.ALIGN_CENTER;
+                            rw.VerticalAlignment = Element.ALIGN_MIDDLE;
                             rw.HorizontalAlignment = Element.ALIGN_CENTER;
                             table.AddCell(rw);
 
@@ -1644,7 +1644,7 @@ namespace CadresControlSystem
                             // span the question, label, correct-answer and user-answer rows.
                             // Example: 1 correct and 0 selected give 1 + 4 + 1 = 6.
                             rw.Rowspan = _correct.Count + _seluser.Count != 0 ? (_correct.Count + _seluser.Count + 4 + (_seluser.Count != 0 ? 0 : 1)) : 1;
-                            rw.VerticalAlignment = Element.ALIGN_CENTER;
+                            rw.VerticalAlignment = Element.ALIGN_MIDDLE;
                             rw.HorizontalAlignment = Element.ALIGN_CENTER;
                             table.AddCell(rw);
 
@@ -1737,11 +1737,11 @@ namespace CadresControlSystem
                 }
                 else
                 {
-                    // Above 20 only the last digit picks the form: 2–4 give "года", 5–9 give
-                    // "лет", and any other digit keeps the initial "год".
+                    // Above 20 only the last digit picks the form: 2–4 give "года", 5–9 and 0
+                    // give "лет", and 1 keeps the initial "год".
                     int rr = _Years % 10;
                     if (rr > 1 && rr < 5) yearText = "года";
-                    else if (rr >= 5) yearText = "лет";
+                    else if (rr >= 5 || rr == 0) yearText = "лет";
                 }
 
                 // Each zero part is left out. A span under one day therefore gives an empty

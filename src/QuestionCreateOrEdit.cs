@@ -235,7 +235,8 @@ namespace CadresControlSystem
                     MessageBoxButtons.YesNo, 
                     MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    panel_ContentAnswers.Controls.Clear();
+                    while (panel_ContentAnswers.Controls.Count > 0)
+                        panel_ContentAnswers.Controls[0].Dispose();
                 }
             }
         }

@@ -186,11 +186,13 @@ namespace CadresControlSystem
                 dynamic UserData = new JObject();
                 if (IsEdit) UserData.UserId = int.Parse(save_user_data["uid"] + "");
                 UserData.Login = textBox_login.Text;
-                using (SHA1 sha1 = new SHA1Managed())
-                {
-                    byte[] hash = sha1.ComputeHash(Encoding.UTF8.GetBytes(textBox_password.Text));
-                    UserData.Password = string.Concat(hash.Select(b => b.ToString("x2")));
-                }
+                // The placeholder "******" means the password is left as it is: no Password is sent.
+                if (!IsEdit || textBox_password.Text != "******")
+                    using (SHA1 sha1 = new SHA1Managed())
+                    {
+                        byte[] hash = sha1.ComputeHash(Encoding.UTF8.GetBytes(textBox_password.Text));
+                        UserData.Password = string.Concat(hash.Select(b => b.ToString("x2")));
+                    }
                 UserData.UserFName = textBox_fname.Text;
                 UserData.UserSName = textBox_sname.Text;
                 UserData.UserTName = textBox_tname.Text;

@@ -104,7 +104,8 @@ namespace CadresControlSystem
         public void ClearSubButtonPanel()
         {
             this.panel_TitleContentBrowser.Visible = false;
-            this.panel_TitleContentBrowser.Controls.Clear();
+            while (this.panel_TitleContentBrowser.Controls.Count > 0)
+                this.panel_TitleContentBrowser.Controls[0].Dispose();
         }
 
         /// <summary>
@@ -164,15 +165,15 @@ namespace CadresControlSystem
         }
 
         /// <summary>
-        /// Every page button follows the same pattern: remove the current page, then dock a new
-        /// page into the container to fill it. The container is cleared only when it holds a
-        /// MasterControl.
+        /// Every page button follows the same pattern: dispose the current page, which also takes it
+        /// off the container, then dock a new page into the container to fill it. The container
+        /// holds one page at a time.
         /// </summary>
         void button_Worker_Click(System.Object sender, System.EventArgs e)
         {
             if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
             {
-                panel_ContainerContentBrowser.Controls.Clear();
+                panel_ContainerContentBrowser.Controls[0].Dispose();
             }
 
             frame_users _control = new frame_users();
@@ -188,7 +189,7 @@ namespace CadresControlSystem
             {
                 if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
                 {
-                    panel_ContainerContentBrowser.Controls.Clear();
+                    panel_ContainerContentBrowser.Controls[0].Dispose();
                 }
 
                 frame_Examinations _control = new frame_Examinations();
@@ -207,7 +208,7 @@ namespace CadresControlSystem
             {
                 if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
                 {
-                    panel_ContainerContentBrowser.Controls.Clear();
+                    panel_ContainerContentBrowser.Controls[0].Dispose();
                 }
 
                 frame_ExamResult _control = new frame_ExamResult();
@@ -224,7 +225,7 @@ namespace CadresControlSystem
         {
             if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
             {
-                panel_ContainerContentBrowser.Controls.Clear();
+                panel_ContainerContentBrowser.Controls[0].Dispose();
             }
 
             frame_testsconfiguration _control = new frame_testsconfiguration();
@@ -236,7 +237,7 @@ namespace CadresControlSystem
         {
             if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
             {
-                panel_ContainerContentBrowser.Controls.Clear();
+                panel_ContainerContentBrowser.Controls[0].Dispose();
             }
 
             frame_questionsbase _control = new frame_questionsbase();
@@ -248,7 +249,7 @@ namespace CadresControlSystem
         {
             if (panel_ContainerContentBrowser.Controls.OfType<MasterControl>().Count() > 0)
             {
-                panel_ContainerContentBrowser.Controls.Clear();
+                panel_ContainerContentBrowser.Controls[0].Dispose();
             }
 
             frame_handbook _control = new frame_handbook();

@@ -6,12 +6,6 @@ namespace CadresControlSystem
 {
     public class frame_testsconfiguration : MasterControl
     {
-        /// <summary>
-        /// Starts at 0 and keeps the last positive id reported by the grid; it is never reset, so
-        /// after a delete or refresh it can still point at a test no longer listed.
-        /// </summary>
-        int selected_test_id = new int();
-
         private System.ComponentModel.IContainer components = null;
         private DataGridCustom dataGrid_tests;
 
@@ -24,9 +18,6 @@ namespace CadresControlSystem
         {
             base.BeginPlay();
 
-            // The selection handler is attached before the list is requested, so rows added by the
-            // reply already report their id.
-            dataGrid_tests.SelectedRowHandle = new DataGridCustom.SelectRowEvent(SelectedRow);
             this.GetParentForm().Text = "Конфигуратор тестов";
 
             frame_globalpanel globalPanel = (frame_globalpanel)GetParentForm().GetRootControl();
@@ -48,16 +39,6 @@ namespace CadresControlSystem
             dataGrid_tests.AddColumn(column);
 
             QueryAllExamConfigs();
-        }
-
-        private void SelectedRow(int _id)
-        {
-            // Ids of zero or less are ignored, so a header or empty-row selection leaves the
-            // previous id in place.
-            if (_id > 0)
-            {
-                selected_test_id = _id;
-            }
         }
 
         private void QueryAllExamConfigs()
@@ -95,8 +76,8 @@ namespace CadresControlSystem
                             JObject examination = JObject.Parse(examinations[i.ToString()].ToString());
 
                             var row = dataGrid_tests.AddRow(examination["name"].ToString());
-                            // The row Tag holds the test id as a string; selected_test_id is set
-                            // separately through SelectedRow, not read back from this Tag.
+                            // The row Tag holds the test id as a string; delete and edit read it
+                            // from the selected row.
                             row.Tag = examination["id"].ToString();
                         }
                     }
@@ -200,10 +181,8 @@ namespace CadresControlSystem
                         dynamic JSON = new JObject();
                         JSON.Type = (int)SoketTypes.ManagingExaminations;
                         JSON.Func = (int)SoketManagingExaminationsFuncs.DeleteExamination;
-                        // The id sent is selected_test_id, while the confirmation text reads the
-                        // name from the grid's current row; the two come from different sources
-                        // and are not checked against each other.
-                        JSON.Id = selected_test_id;
+                        // The id is read from the same row as the name in the confirmation.
+                        JSON.Id = int.Parse(dataGrid_tests.GetSelectedSingleRow().Tag.ToString());
                         SendJson(JSON);
                     }
                 }
@@ -230,12 +209,13 @@ namespace CadresControlSystem
         {
             try
             {
+                // Nothing is sent while no test is selected.
+                if (dataGrid_tests.GetSelectedSingleRow() == null)
+                    return;
                 dynamic JSON = new JObject();
                 JSON.Type = (int)SoketTypes.CreateExamConfig;
                 JSON.Func = (int)SoketCreateExamConfigFuncs.QueryQuestionCategoriesByID;
-                // No check is made that a test was chosen; with nothing selected yet, TestID is
-                // sent as 0.
-                JSON.TestID = selected_test_id;
+                JSON.TestID = int.Parse(dataGrid_tests.GetSelectedSingleRow().Tag.ToString());
                 this.GetParentForm().SendJSON(JSON);
             }
             catch (Exception ex)

@@ -4,8 +4,6 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace CadresServerStub
 {
@@ -29,7 +27,6 @@ namespace CadresServerStub
     public class Store
     {
         static readonly string[] Handbooks = { "POSITIONS", "CITIES", "BRANCHES", "COMPANIES" };
-        static readonly string KeepPassword = Sha1("******");
 
         readonly Dictionary<string, List<JObject>> tables = new Dictionary<string, List<JObject>>();
         readonly Dictionary<string, int> lastId = new Dictionary<string, int>();
@@ -79,12 +76,6 @@ namespace CadresServerStub
         {
             JObject obj = keyed as JObject;
             return obj == null ? Enumerable.Empty<JToken>() : Enumerable.Range(0, obj.Count).Select(i => obj[i.ToString()]);
-        }
-
-        static string Sha1(string text)
-        {
-            using (SHA1 sha1 = SHA1.Create())
-                return string.Concat(sha1.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
         }
 
         static bool Contains(JToken text, string word)
@@ -178,7 +169,7 @@ namespace CadresServerStub
                 if (T("Users").Any(u => u != user && u["ulogin"].ToString() == data["Login"].ToString()))
                     return Result(r, false, "Логин '" + data["Login"] + "' уже занят");
                 user["ulogin"] = data["Login"];
-                if (func == 2 || data["Password"].ToString() != KeepPassword)
+                if (data["Password"] != null)
                     user["password"] = data["Password"];
                 user["usname"] = data["UserSName"];
                 user["ufname"] = data["UserFName"];

@@ -125,6 +125,16 @@ namespace CadresControlSystem.Tests
                 AddCategory(app, section, -1, -1);
                 Expect("Категория не может быть пустой");
                 Assert.Equal(0, grid.dataGrid.Rows.Count);
+
+                // an emptied count: minus and plus go on from 1
+                ExamCategoryObject row = AddCategory(app, section, 0, 1, "2");
+                Control count = row.Controls.Find("textBox_QuestionsCount", true)[0];
+                count.Text = "";
+                ((Button)row.Controls.Find("button_decreasecount", true)[0]).PerformClick();
+                Assert.Equal("1", count.Text);
+                count.Text = "";
+                ((Button)row.Controls.Find("button_addcount", true)[0]).PerformClick();
+                Assert.Equal("1", count.Text);
             });
         }
 

@@ -33,14 +33,19 @@ namespace CadresControlSystem.Tests
         }
 
         [Fact]
-        public void NextPage_AfterPickingHandbook_OpensWithoutError()
+        public void NextPage_AfterPickingHandbook_OpensWithoutError_AndOldPageIsDisposed()
         {
             App.Run(app =>
             {
                 Cities(app);
+                frame_handbook page = app.Find<frame_handbook>("frame_handbook");
+                Button add = app.Button("Добавить");
                 app.Page("База вопросов", "dataGrid_QuestionCategoryes", 0);
                 app.Settle();
                 Assert.Empty(app.Messages);
+                // the page and its buttons are released, not just taken off the panel
+                Assert.True(page.IsDisposed);
+                Assert.True(add.IsDisposed);
             });
         }
 
